@@ -12,7 +12,7 @@ namespace Z
 		private BannerView bannerView;
 		private bool instantiated = false;
 		private bool adLoaded = false;
-		public static AdmobBanner _instance = null;
+		public static AdsAdMobBanner _instance = null;
 		/// <summary>
 		/// Remembers whether a banner is wanted, so a load that finishes later shows it or hides it
 		/// to match.

@@ -1,0 +1,5 @@
+namespace Z
+{
+	public class AdsAppLovinInterstitial : AdsBehaviour {
+	}
+}
