@@ -59,6 +59,7 @@ public class AdAdMobRewarded : RewardedAdsBehaviour {
 		_RewardBasedVideoAd.OnAdLoaded += HandleAdLoaded;
 		_RewardBasedVideoAd.OnAdFailedToLoad+= HandleAdFailedToLoad;
 		_RewardBasedVideoAd.OnAdOpening += HandleAdOpened;
+		_RewardBasedVideoAd.OnAdClosed += HandleAdClosing;
 		_RewardBasedVideoAd.OnAdClosed += HandleAdClosed;
 		_RewardBasedVideoAd.OnAdLeavingApplication += HandleAdLeftApplication;
 
