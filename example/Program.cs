@@ -33,7 +33,7 @@ while ((line = Console.ReadLine()) != null)
         Console.WriteLine("'" + command + "' works in scene " + scene);
         continue;
     }
-    if (scene < 0 && command != "wait" && command != "ads" && banner == null)
+    if (banner == null && "banner native interstitial rewarded adcolony adcolonyrewarded applovin".Split(' ').Contains(command))
     {
         Console.WriteLine("'" + command + "' needs 'ads' first");
         continue;
