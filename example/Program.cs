@@ -77,7 +77,8 @@ void Play()
     for (string shown = null; Engine.CurrentScene != 2;)
     {
         Engine.Frame();
-        if (Screen() != shown) Console.WriteLine(shown = Screen());
+        string screen = Screen();
+        if (screen != shown) Console.WriteLine(shown = screen);
     }
 }
 
