@@ -19,6 +19,13 @@ public class AdAdMobRewarded : RewardedAdsBehaviour {
 		// The instance is fetched before requesting, since requestVideoInterstitial loads through
 		// it.
 		_RewardBasedVideoAd = RewardBasedVideoAd.Instance;
+		// Handlers are attached once here, as each closed video asks for a new one.
+		_RewardBasedVideoAd.OnAdLoaded += HandleAdLoaded;
+		_RewardBasedVideoAd.OnAdFailedToLoad+= HandleAdFailedToLoad;
+		_RewardBasedVideoAd.OnAdOpening += HandleAdOpened;
+		_RewardBasedVideoAd.OnAdClosed += HandleAdClosing;
+		_RewardBasedVideoAd.OnAdClosed += HandleAdClosed;
+		_RewardBasedVideoAd.OnAdLeavingApplication += HandleAdLeftApplication;
 		requestVideoInterstitial ();
 		base.Init ();
 	}
@@ -36,8 +43,8 @@ public class AdAdMobRewarded : RewardedAdsBehaviour {
 	void requestVideoInterstitial()
 	{
 		string adUnitId = string.Empty;
-		// Only the Android id is used as the ad unit, on every platform.
-		adUnitId = m_androidGameId;
+		// The iOS id is used as the ad unit on iOS, the Android id elsewhere.
+		adUnitId = Application.platform == RuntimePlatform.IPhonePlayer ? m_iOSGameId : m_androidGameId;
 		Debug.Log ("[AdAdMobRewarded]-> requestVideoInterstitial ()-ID:"+
 			adUnitId);
 
@@ -53,15 +60,7 @@ public class AdAdMobRewarded : RewardedAdsBehaviour {
 			.AddTestDevice ("b0f0b09db968e04bf98ae57c16537bca")
 			.AddKeyword ("unity").Build ();
 	
-		// Handlers are attached after LoadAd, and every new request attaches them again, so one
-		// event would then call each handler more than once.
 		_RewardBasedVideoAd.LoadAd (request, adUnitId);
-		_RewardBasedVideoAd.OnAdLoaded += HandleAdLoaded;
-		_RewardBasedVideoAd.OnAdFailedToLoad+= HandleAdFailedToLoad;
-		_RewardBasedVideoAd.OnAdOpening += HandleAdOpened;
-		_RewardBasedVideoAd.OnAdClosed += HandleAdClosing;
-		_RewardBasedVideoAd.OnAdClosed += HandleAdClosed;
-		_RewardBasedVideoAd.OnAdLeavingApplication += HandleAdLeftApplication;
 
 
 	}
@@ -100,6 +99,7 @@ public class AdAdMobRewarded : RewardedAdsBehaviour {
 	{
 		Debug.Log("[AdmobRewardedIntertstitial]->HandleAdClosed event received.");
 		_VideoIsLoaded = false;
+		requestVideoInterstitial ();
 	}
 	public void HandleAdLeftApplication(object sender, System.EventArgs args)
 	{

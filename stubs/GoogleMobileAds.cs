@@ -40,6 +40,7 @@ namespace GoogleMobileAds.Api
         public event EventHandler<EventArgs> OnAdLoaded, OnAdFailedToLoad, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
 #pragma warning restore CS0067
         protected string adUnitId;
+        protected bool shown;
         bool loaded;
 
         protected void Load(string id)
@@ -62,6 +63,7 @@ namespace GoogleMobileAds.Api
                 return;
             }
             loaded = false;
+            shown = true;
             Debug.Log("[GoogleMobileAds] " + this + " shown");
             Engine.Post(() => OnAdOpening?.Invoke(this, EventArgs.Empty));
             Engine.Post(() =>
@@ -103,10 +105,18 @@ namespace GoogleMobileAds.Api
         public NativeExpressAdView(string adUnitId, AdSize size, AdPosition position) : base(adUnitId, size, position) { }
     }
 
+    /// <summary>Used once: after it has been shown it loads nothing more, and a new one is needed.</summary>
     public class InterstitialAd : Ad
     {
         public InterstitialAd(string adUnitId) => this.adUnitId = adUnitId;
-        public void LoadAd(AdRequest request) => Load(adUnitId);
+
+        public void LoadAd(AdRequest request)
+        {
+            if (shown) Debug.Log("[GoogleMobileAds] " + this + " was shown already: it loads nothing more");
+            else Load(adUnitId);
+        }
+
+        public void Destroy() => Debug.Log("[GoogleMobileAds] " + this + " destroyed");
     }
 
     public class RewardBasedVideoAd : Ad

@@ -215,14 +215,30 @@ public class JobTests
     }
 
     [Fact]
-    public void RewardedVideoPlaysOnceLoadedAndReportsStartedAndFinished()
+    public void RewardedVideoPlaysOnceLoadedReportsStartedAndFinishedAndLoadsTheNext()
     {
         AdAdMobRewarded video = new AdAdMobRewarded("unit", "unit", true);
         Engine.Frame();
         string first = Output(video.ShowVideo);
         Assert.Contains("video started playing", first);
         Assert.Contains("video finished playing", first);
-        Assert.DoesNotContain("shown", Output(video.ShowVideo));
+        Assert.Contains("video started playing", Output(video.ShowVideo));
+    }
+
+    [Fact]
+    public void AdMobWrappersAskForTheIOSAdUnitOnIOS()
+    {
+        Application.platform = RuntimePlatform.IPhonePlayer;
+        string output = Output(() =>
+        {
+            new AdsAdMobBanner("android", "ios", true);
+            new AdsAdMobInterstitial("android", "ios", true);
+            new AdsAdMobNativeSmall("android", "ios", true);
+            new AdAdMobRewarded("android", "ios", true);
+        });
+        Assert.DoesNotContain("'android'", output);
+        foreach (string ad in new[] { "BannerView", "InterstitialAd", "NativeExpressAdView", "RewardBasedVideoAd" })
+            Assert.Contains(ad + " 'ios'", output);
     }
 
     [Fact]

@@ -31,8 +31,8 @@ namespace Z
 		protected override void Init() {
 			base.Init ();
 			string adUnitId = string.Empty;
-			// Only the Android id is used as the ad unit, on every platform.
-			adUnitId = m_androidGameId;
+			// The iOS id is used as the ad unit on iOS, the Android id elsewhere.
+			adUnitId = Application.platform == RuntimePlatform.IPhonePlayer ? m_iOSGameId : m_androidGameId;
 
 			bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.TopLeft);
 			print ("[AdmobBanner]-> InstentiateBanner ()-- ID:"+

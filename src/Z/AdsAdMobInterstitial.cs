@@ -4,8 +4,8 @@ using GoogleMobileAds.Api;
 namespace Z
 {
 	/// <summary>
-	/// Keeps one interstitial, reloads it after each close, and only shows it when it is fully
-	/// loaded.
+	/// Creates a new interstitial after each close, as one is used only once, and only shows it
+	/// when it is fully loaded.
 	/// </summary>
 	public class AdsAdMobInterstitial : AdsBehaviour {
 		InterstitialAd interstitial;
@@ -29,8 +29,8 @@ namespace Z
 			
 			base.Init ();
 			string adUnitId = string.Empty;
-			// Only the Android id is used as the ad unit, on every platform.
-			adUnitId = m_androidGameId;
+			// The iOS id is used as the ad unit on iOS, the Android id elsewhere.
+			adUnitId = Application.platform == RuntimePlatform.IPhonePlayer ? m_iOSGameId : m_androidGameId;
 
 			Debug.Log("[AdsAdMobInterstitial]-> instantiateInterstitital ()-ID:"+ adUnitId);
 			interstitial = new InterstitialAd(adUnitId);
@@ -134,7 +134,8 @@ namespace Z
 			isLoaded = false;
 			// The flag is cleared first, otherwise requestInterstitial would return without asking
 			// for a new ad.
-			requestInterstitial ();
+			interstitial.Destroy ();
+			Init ();
 		}
 
 		public void HandleAdClosed(object sender, System.EventArgs args)

@@ -27,9 +27,9 @@ namespace Z
 		protected override void Init() {
 			base.Init ();
 			string adUnitId = string.Empty;
-				adUnitId = m_androidGameId;
+				adUnitId = Application.platform == RuntimePlatform.IPhonePlayer ? m_iOSGameId : m_androidGameId;
 
-			// Only the Android id is used as the ad unit, on every platform.
+			// The iOS id is used as the ad unit on iOS, the Android id elsewhere.
 			_NativeAdExpress = new NativeExpressAdView(adUnitId, new AdSize (280, 80), AdPosition.TopRight);
 			print ("[AdsAdMobNativeSmall]-> Instantiate Native Small ()-- ID:"+
 				adUnitId);
