@@ -44,7 +44,7 @@ public class AdAdMobRewarded : RewardedAdsBehaviour {
 	{
 		string adUnitId = string.Empty;
 		// The iOS id is used as the ad unit on iOS, the Android id elsewhere.
-		adUnitId = Application.platform == RuntimePlatform.IPhonePlayer ? m_iOSGameId : m_androidGameId;
+		adUnitId = PlatformGameId ();
 		Debug.Log ("[AdAdMobRewarded]-> requestVideoInterstitial ()-ID:"+
 			adUnitId);
 

@@ -32,7 +32,7 @@ namespace Z
 			base.Init ();
 			string adUnitId = string.Empty;
 			// The iOS id is used as the ad unit on iOS, the Android id elsewhere.
-			adUnitId = Application.platform == RuntimePlatform.IPhonePlayer ? m_iOSGameId : m_androidGameId;
+			adUnitId = PlatformGameId ();
 
 			bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.TopLeft);
 			print ("[AdmobBanner]-> InstentiateBanner ()-- ID:"+

@@ -30,7 +30,7 @@ namespace Z
 			base.Init ();
 			string adUnitId = string.Empty;
 			// The iOS id is used as the ad unit on iOS, the Android id elsewhere.
-			adUnitId = Application.platform == RuntimePlatform.IPhonePlayer ? m_iOSGameId : m_androidGameId;
+			adUnitId = PlatformGameId ();
 
 			Debug.Log("[AdsAdMobInterstitial]-> instantiateInterstitital ()-ID:"+ adUnitId);
 			interstitial = new InterstitialAd(adUnitId);

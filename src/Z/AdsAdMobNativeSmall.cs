@@ -27,7 +27,7 @@ namespace Z
 		protected override void Init() {
 			base.Init ();
 			string adUnitId = string.Empty;
-				adUnitId = Application.platform == RuntimePlatform.IPhonePlayer ? m_iOSGameId : m_androidGameId;
+				adUnitId = PlatformGameId ();
 
 			// The iOS id is used as the ad unit on iOS, the Android id elsewhere.
 			_NativeAdExpress = new NativeExpressAdView(adUnitId, new AdSize (280, 80), AdPosition.TopRight);

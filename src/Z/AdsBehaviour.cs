@@ -17,6 +17,13 @@ namespace Z
 			Init ();
 		}
 
+		/// <summary>
+		/// The id for the platform the game runs on: the iOS id on iOS, the Android id elsewhere.
+		/// </summary>
+		protected string PlatformGameId() {
+			return Application.platform == RuntimePlatform.IPhonePlayer ? m_iOSGameId : m_androidGameId;
+		}
+
 		protected virtual void Init() {
 			Debug.Log("[AdsBehaviour] Init ()");
 		}
