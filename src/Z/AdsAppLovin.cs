@@ -29,17 +29,15 @@ namespace Z
 		/// </summary>
 		public void ConfigureListener(AdsAppLovinBanner m_banner = null, AdsAppLovinInterstitial m_interstitial = null)
 		{
-			SetBannerLisntener (m_banner);
-			SetInterstitialLisntener (m_interstitial);
+			SetBannerListener (m_banner);
+			SetInterstitialListener (m_interstitial);
 		}
 
 		protected override void Init() {
 			base.Init ();
 			print ("[AdAppLovin] Init ()");
-			string adUnitId = null;
-			adUnitId = m_androidGameId;
 			// Only the Android id is used as the SDK key.
-			AppLovin.SetSdkKey (adUnitId);
+			AppLovin.SetSdkKey (m_androidGameId);
 
 			AppLovin.InitializeSdk ();
 			// Preloads the first interstitial right after the SDK starts.
@@ -50,14 +48,14 @@ namespace Z
 			AppLovin.SetUnityAdListener (this.gameObject.name);
 		}
 
-		// Set Lisntener Banner
-		 void SetBannerLisntener(AdsAppLovinBanner m_object)
+		// Set Listener Banner
+		 void SetBannerListener(AdsAppLovinBanner m_object)
 		{
 			if(m_object!=null)
 			_banner = m_object;
 		}
-		// Set Lisntener Interstitial
-		void SetInterstitialLisntener(AdsAppLovinInterstitial m_object)
+		// Set Listener Interstitial
+		void SetInterstitialListener(AdsAppLovinInterstitial m_object)
 		{
 			if(m_object!=null)
 			_interstitial = m_object;
