@@ -42,9 +42,8 @@ public class AdAdMobRewarded : RewardedAdsBehaviour {
 
 	void requestVideoInterstitial()
 	{
-		string adUnitId = string.Empty;
 		// The iOS id is used as the ad unit on iOS, the Android id elsewhere.
-		adUnitId = PlatformGameId ();
+		string adUnitId = PlatformGameId ();
 		Debug.Log ("[AdAdMobRewarded]-> requestVideoInterstitial ()-ID:"+
 			adUnitId);
 

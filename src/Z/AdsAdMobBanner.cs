@@ -30,9 +30,8 @@ namespace Z
 
 		protected override void Init() {
 			base.Init ();
-			string adUnitId = string.Empty;
 			// The iOS id is used as the ad unit on iOS, the Android id elsewhere.
-			adUnitId = PlatformGameId ();
+			string adUnitId = PlatformGameId ();
 
 			bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.TopLeft);
 			print ("[AdmobBanner]-> InstentiateBanner ()-- ID:"+

@@ -28,9 +28,8 @@ namespace Z
 		protected override void Init() {
 			
 			base.Init ();
-			string adUnitId = string.Empty;
 			// The iOS id is used as the ad unit on iOS, the Android id elsewhere.
-			adUnitId = PlatformGameId ();
+			string adUnitId = PlatformGameId ();
 
 			Debug.Log("[AdsAdMobInterstitial]-> instantiateInterstitital ()-ID:"+ adUnitId);
 			interstitial = new InterstitialAd(adUnitId);

@@ -26,10 +26,9 @@ namespace Z
 
 		protected override void Init() {
 			base.Init ();
-			string adUnitId = string.Empty;
-				adUnitId = PlatformGameId ();
-
 			// The iOS id is used as the ad unit on iOS, the Android id elsewhere.
+			string adUnitId = PlatformGameId ();
+
 			_NativeAdExpress = new NativeExpressAdView(adUnitId, new AdSize (280, 80), AdPosition.TopRight);
 			print ("[AdsAdMobNativeSmall]-> Instantiate Native Small ()-- ID:"+
 				adUnitId);
