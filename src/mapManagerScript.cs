@@ -11,7 +11,7 @@ public class mapManagerScript : MonoBehaviour
     public TeamStat obj;           // object
     public Material[] colthes; // cloth textures for players
     private int i;
-    private int opponetIndex;
+    private int opponentIndex;
     public Text myTeam;        // text
     public Text oppentTeam;        // text
 
@@ -41,25 +41,25 @@ public class mapManagerScript : MonoBehaviour
 
 
         // check for oppente player **if you want to chnage you can do **
-        opponetIndex = Random.Range(0, 8);
+        opponentIndex = Random.Range(0, 8);
         Debug.Log("i == " + i);
     
         
-        Debug.Log("opponetIndex == " + opponetIndex);
+        Debug.Log("opponentIndex == " + opponentIndex);
         // Redraws until the rival differs from the player's team; this needs at least two teams or
         // it never ends.
-        while (opponetIndex == i)
+        while (opponentIndex == i)
         {
-            opponetIndex = Random.Range(0, 8);
-            Debug.Log("while opponetIndex == " + opponetIndex);
+            opponentIndex = Random.Range(0, 8);
+            Debug.Log("while opponentIndex == " + opponentIndex);
         }
 
-        oppentTeam.text = obj.name[opponetIndex];
-        opponentPlayer[0].GetComponent<SkinnedMeshRenderer>().material = colthes[opponetIndex];
-        opponentPlayer[1].GetComponent<SkinnedMeshRenderer>().material = colthes[opponetIndex];
-        opponentPlayer[2].GetComponent<SkinnedMeshRenderer>().material = colthes[opponetIndex];
-        opponentPlayer[3].GetComponent<SkinnedMeshRenderer>().material = colthes[opponetIndex];
-        opponentPlayer[4].GetComponent<SkinnedMeshRenderer>().material = colthes[opponetIndex];
+        oppentTeam.text = obj.name[opponentIndex];
+        opponentPlayer[0].GetComponent<SkinnedMeshRenderer>().material = colthes[opponentIndex];
+        opponentPlayer[1].GetComponent<SkinnedMeshRenderer>().material = colthes[opponentIndex];
+        opponentPlayer[2].GetComponent<SkinnedMeshRenderer>().material = colthes[opponentIndex];
+        opponentPlayer[3].GetComponent<SkinnedMeshRenderer>().material = colthes[opponentIndex];
+        opponentPlayer[4].GetComponent<SkinnedMeshRenderer>().material = colthes[opponentIndex];
     }
 
     public void PauseGame()
