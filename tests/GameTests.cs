@@ -9,10 +9,10 @@ using Z;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job, through the scenes as the example builds them, and the branches they rest on.</summary>
-public class JobTests
+/// <summary>One test for each part of the game, through the scenes as the example builds them, and the branches they rest on.</summary>
+public class GameTests
 {
-    public JobTests()
+    public GameTests()
     {
         Engine.Reset();
         Engine.Scenes = new Action[] { Scenes.MenuScene, Scenes.LoadingScene, Scenes.MatchScene };
